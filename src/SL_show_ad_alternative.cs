@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; adding it has no effect at runtime.
+/// </summary>
+public class SL_show_ad_alternative : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
