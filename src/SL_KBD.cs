@@ -110,11 +110,11 @@ public class SL_KBD : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 
-	    // While editing, the label shows reference.Text every frame, not kBoardString.
+	    // While editing, the label shows the typed kBoardString every frame.
 	    if (SL_kbd_active == true) {
 
 	        TextMeshProUGUI textMeshPro = GetComponent<TextMeshProUGUI>();
-	       textMeshPro.SetText(reference.Text);
+	       textMeshPro.SetText(kBoardString);
 	    }	
 
 	}
