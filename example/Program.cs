@@ -57,7 +57,14 @@ public static class Program
     {
         switch (w[0])
         {
-            case "wait": EngineHost.Wait(float.Parse(w[1])); return true;
+            case "wait":
+                // Frames run in real time, as on the device, so that network replies can arrive.
+                for (int n = (int)Math.Round(float.Parse(w[1]) / EngineHost.FrameLength); n > 0; n--)
+                {
+                    EngineHost.Step();
+                    System.Threading.Thread.Sleep((int)(EngineHost.FrameLength * 1000));
+                }
+                return true;
             case "show": Show(); return true;
             case "send": Named(w[1]).SendMessage(w[2], w.Length > 3 ? w[3] : null); break;
             case "tap": EngineHost.Tap(Named(w[1])); break;

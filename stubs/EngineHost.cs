@@ -194,7 +194,7 @@ namespace UnityEngine
                 x.destroyed = true;
                 objects.Remove(x);
             });
-            StopCoroutinesOf(o);
+            StopCoroutinesOfInactiveObjects();
             o.transform.parent?.children.Remove(o.transform);
         }
 
@@ -211,7 +211,8 @@ namespace UnityEngine
             if (b.enabled) Call(b, "OnEnable", new object[0]);
         }
 
-        internal static void StopCoroutinesOf(GameObject root)
+        // A coroutine ends with its object's deactivation or destruction.
+        internal static void StopCoroutinesOfInactiveObjects()
         {
             foreach (var c in coroutines) if (!c.owner.gameObject.activeInHierarchy) c.stopped = true;
         }
@@ -282,7 +283,7 @@ namespace UnityEngine
         {
             foreach (var c in coroutines.ToArray())
             {
-                if (c.stopped || c.owner.gameObject.destroyed) { coroutines.Remove(c); continue; }
+                if (c.stopped || c.owner.gameObject.destroyed) { c.done = true; coroutines.Remove(c); continue; }
                 bool ready = frame >= c.notBeforeFrame && (c.waitingFor switch
                 {
                     WaitForSeconds _ => time >= c.resumeAt - 1e-6,

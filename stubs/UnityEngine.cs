@@ -50,7 +50,7 @@ namespace UnityEngine
             {
                 bool now = o.activeInHierarchy;
                 if (now && !before.Contains(o)) foreach (var c in o.components.ToArray()) EngineHost.Enable(c);
-                if (!now && before.Contains(o)) EngineHost.StopCoroutinesOf(o);
+                if (!now && before.Contains(o)) EngineHost.StopCoroutinesOfInactiveObjects();
             });
         }
 
@@ -126,9 +126,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
         public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
         public void BroadcastMessage(string methodName, object value = null) => gameObject.BroadcastMessage(methodName, value);
         public void SendMessageUpwards(string methodName, object value = null) => gameObject.SendMessageUpwards(methodName, value);

@@ -70,11 +70,8 @@ public class CalibrationTests : GameTest
         Camera("DONE_ADJUSTING_FOV");
         Assert.Equal(44.11f, PlayerPrefs.GetFloat("SL_user_adjusted_POV"), 3);
         Info.SL_fieldOfView = 30f;
-        EngineHost.Wait(0.55f);
-        Assert.Single(EngineHost.Log.FindAll(line => line == "scene master loaded"));
-        EngineHost.Wait(0.1f);
+        AssertLoadsAfter(0.61f, "master");
         EngineHost.Step();
-        Assert.Equal(2, EngineHost.Log.FindAll(line => line == "scene master loaded").Count);
         Assert.Equal(44.11f, UnityEngine.Camera.main.fieldOfView, 3);
     }
 

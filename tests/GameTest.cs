@@ -49,6 +49,27 @@ public abstract class GameTest
         EngineHost.Wait(2.1f);
     }
 
+    static int Loads(string scene) => EngineHost.Log.FindAll(line => line == "scene " + scene + " loaded").Count;
+
+    /// <summary>The scene is loaded once more when the seconds have passed, and not before.</summary>
+    protected static void AssertLoadsAfter(float seconds, string scene)
+    {
+        int loads = Loads(scene);
+        EngineHost.Wait(seconds - 0.05f);
+        Assert.Equal(loads, Loads(scene));
+        EngineHost.Wait(0.15f);
+        Assert.Equal(loads + 1, Loads(scene));
+        Assert.Equal(scene, EngineHost.ActiveScene);
+    }
+
+    protected static void ToScene(string name, int width = 1920, int height = 1080)
+    {
+        Launch(width: width, height: height);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(name);
+        EngineHost.Step();
+        EngineHost.Step();
+    }
+
     /// <summary>An object of a scene that no builder makes, for the scripts that no scene holds.</summary>
     protected static T Alone<T>(string name = "test object") where T : Component, new()
     {

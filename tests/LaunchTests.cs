@@ -50,9 +50,7 @@ public class LaunchTests : GameTest
     {
         Launch();
         var info = Info;
-        SceneManager.LoadScene("Vertical");
-        EngineHost.Step();
-        Assert.Equal("Vertical", EngineHost.ActiveScene);
+        ToScene("Vertical");
         Assert.Same(info, Info);
     }
 
@@ -111,10 +109,7 @@ public class LaunchTests : GameTest
         EngineHost.Step();
         Assert.Equal(1, PlayerPrefs.GetInt("SL_privacypolicy01"));
         Assert.True(Active("TFC_logo"));
-        EngineHost.Wait(0.8f);
-        Assert.Equal("1st", EngineHost.ActiveScene);
-        EngineHost.Wait(0.15f);
-        Assert.Equal("master", EngineHost.ActiveScene);
+        AssertLoadsAfter(0.9f, "master");
     }
 
     [Fact]
@@ -125,10 +120,7 @@ public class LaunchTests : GameTest
         Assert.False(Active("privacy_splash"));
         Assert.True(Active("SYSADEX_logo"));
         Assert.Equal("playing forwards", Tween("DOT_SYSADEX_LOGO_ON"));
-        EngineHost.Wait(0.7f);
-        Assert.Equal("1st", EngineHost.ActiveScene);
-        EngineHost.Wait(0.15f);
-        Assert.Equal("master", EngineHost.ActiveScene);
+        AssertLoadsAfter(0.8f - 1f / 30f, "master");
     }
 
     // Button rects of SL_select_RPK_or_EP at 1920x1080.
@@ -175,9 +167,7 @@ public class LaunchTests : GameTest
         EngineHost.Pause(true);
         Assert.Equal(0, Info.SL_number_of_recordings);
         Assert.False(Info.Password_has_been_entered);
-        int loads = EngineHost.Log.FindAll(l => l == "scene 1st loaded").Count;
-        EngineHost.Wait(0.2f);
-        Assert.True(EngineHost.Log.FindAll(l => l == "scene 1st loaded").Count > loads);
+        AssertLoadsAfter(0.15f, "1st");
     }
 
     [Fact]
@@ -186,11 +176,9 @@ public class LaunchTests : GameTest
         LaunchToMaster();
         Info.SL_number_of_recordings = 2;
         EngineHost.Pause(true);
-        EngineHost.Pause(false);
         Assert.Equal(2, Info.SL_number_of_recordings);
-        EngineHost.Wait(0.1f);
+        AssertLoadsAfter(0.05f, "master");
         Assert.Equal(0, Info.SL_number_of_recordings);
-        Assert.Equal("master", EngineHost.ActiveScene);
 
         Obj("Main Camera").SendMessage("SL_refresh_android_because_pause");
         EngineHost.Step();

@@ -25,14 +25,6 @@ public class LegacyTests : GameTest
         Assert.True(feed.isPlaying);
     }
 
-    static void ToScene(string name)
-    {
-        Launch();
-        SceneManager.LoadScene(name);
-        EngineHost.Step();
-        EngineHost.Step();
-    }
-
     [Fact]
     public void Job20_LegacyHudFlashButtonAndHome()
     {
@@ -67,10 +59,7 @@ public class LegacyTests : GameTest
     [Fact]
     public void Job21_MenuButtonsScaleWithTheScreen()
     {
-        Launch(width: 960, height: 540);
-        SceneManager.LoadScene("menu");
-        EngineHost.Step();
-        EngineHost.Step();
+        ToScene("menu", 960, 540);
         EngineHost.Click(60, 160);
         EngineHost.Step();
         EngineHost.Wait(0.2f);
@@ -84,10 +73,7 @@ public class LegacyTests : GameTest
         EngineHost.Tap(Obj("timer_button"));
         EngineHost.Step();
         Assert.Equal(1.2f, Obj("timer_button").transform.localScale.x, 4);
-        EngineHost.Wait(4.5f);
-        Assert.Equal("fairy_escape", EngineHost.ActiveScene);
-        EngineHost.Wait(0.6f);
-        Assert.Equal("menu", EngineHost.ActiveScene);
+        AssertLoadsAfter(5f - 1f / 30f, "menu");
 
         ToScene("fairy_escape");
         Get<SL_cubeVisible>("cube").CubeVisible = 0;

@@ -73,9 +73,7 @@ public class RecordingTests : GameTest
         Assert.Equal(1f, Time.timeScale);
 
         Obj("Main Camera").SendMessage("SL_RK_PreviewDone");
-        int loads = EngineHost.Log.FindAll(l => l == "scene master loaded").Count;
-        EngineHost.Step();
-        Assert.Equal(loads + 1, EngineHost.Log.FindAll(l => l == "scene master loaded").Count);
+        AssertLoadsAfter(0.05f, "master");
     }
 
     [Fact]

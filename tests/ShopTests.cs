@@ -102,9 +102,7 @@ public class ShopTests : GameTest
         Launch();
         Info.SL_user_forced_to_store = forced;
         Info.SL_number_of_ads_shown = adsShown;
-        SceneManager.LoadScene("Vertical");
-        EngineHost.Step();
-        EngineHost.Step();
+        ToScene("Vertical");
     }
 
     [Theory]
@@ -136,10 +134,7 @@ public class ShopTests : GameTest
         Assert.False(Info.SL_RPK_prerecording_done);
         Assert.True(Info.SL_just_exited_from_shop);
         Assert.False(Info.SL_user_is_adjusting_FOV);
-        EngineHost.Wait(0.6f);
-        Assert.Equal("Vertical", EngineHost.ActiveScene);
-        EngineHost.Wait(0.1f);
-        Assert.Equal("master", EngineHost.ActiveScene);
+        AssertLoadsAfter(0.65f, "master");
     }
 
     [Fact]
@@ -150,8 +145,7 @@ public class ShopTests : GameTest
         EngineHost.Step();
         EngineHost.Step();
         Assert.True(Active("back_clicked"));
-        EngineHost.Wait(0.7f);
-        Assert.Equal("master", EngineHost.ActiveScene);
+        AssertLoadsAfter(0.65f - 1f / 30f, "master");
     }
 
     [Fact]
@@ -162,8 +156,6 @@ public class ShopTests : GameTest
         Assert.Equal(1f / 30f, bar.transform.localScale.y, 4);
         EngineHost.Wait(14f);
         Assert.Equal(29f / 30f, bar.transform.localScale.y, 4);
-        Assert.Equal("1st", EngineHost.ActiveScene);
-        EngineHost.Wait(0.6f);
-        Assert.Equal("master", EngineHost.ActiveScene);
+        AssertLoadsAfter(0.5f, "master");
     }
 }
