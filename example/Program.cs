@@ -24,6 +24,8 @@ public static class Program
             else if (args[i] == "--developer-menu") developerMenu = true;
             else { Console.Error.WriteLine("options: --device MODEL --screen WxH --prefs FILE --fps N --developer-menu"); return 2; }
         }
+        // The leaderboard's requests go to its stand-in on this machine unless HTTP_PROXY names another.
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("HTTP_PROXY"))) Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:8765");
         var size = screen.Split('x');
         EngineHost.SetDevice(device, int.Parse(size[0]), int.Parse(size[1]));
         EngineHost.UsePlayerPrefsFile(prefs);

@@ -17,7 +17,7 @@ namespace UnityEngine
         internal static Vector2? click;
         static readonly HashSet<GameObject> toDestroy = new HashSet<GameObject>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-        static string sceneToLoad;
+        static string sceneToLoad, pendingAsync;
         static AsyncOperation loading;
         static GameObject tapped;
         static long frame;
@@ -99,7 +99,7 @@ namespace UnityEngine
         /// <summary>The app is paused (true) or resumed (false): every script hears it.</summary>
         public static void Pause(bool paused)
         {
-            foreach (var b in Behaviours(o => !o.destroyed))
+            foreach (var b in Behaviours(o => o.activeInHierarchy))
             {
                 Call(b, "OnApplicationPause", new object[] { paused });
                 Call(b, "OnApplicationFocus", new object[] { !paused });
@@ -139,7 +139,7 @@ namespace UnityEngine
             RunCoroutines();
             buttonsDrawn.Clear();
             foreach (var b in Behaviours(o => o.activeInHierarchy))
-                if (b.enabled && b.gameObject.activeInHierarchy)
+                if (b.enabled && b.started && b.gameObject.activeInHierarchy)
                 {
                     GUI.matrix = Matrix4x4.identity;
                     Call(b, "OnGUI", new object[0]);
@@ -147,6 +147,7 @@ namespace UnityEngine
 
             foreach (var o in toDestroy.ToArray()) Remove(o);
             toDestroy.Clear();
+            // An asynchronous load gets 30% further each frame and changes the scene at 90%.
             if (loading != null && !loading.isDone)
             {
                 loading.progress = Math.Min(0.9f, loading.progress + 0.3f);
@@ -157,8 +158,6 @@ namespace UnityEngine
             click = null;
             Input.mouseDown = false;
         }
-
-        static string pendingAsync;
 
         internal static AsyncOperation LoadScene(string name, AsyncOperation operation)
         {
