@@ -39,8 +39,9 @@ public sealed class LeaderboardServer : IDisposable
         {
             TcpClient client;
             try { client = listener.AcceptTcpClient(); }
-            catch (SocketException) { return; }
+            catch (Exception e) when (e is SocketException || e is ObjectDisposedException) { return; }
             using (client)
+            try
             {
                 var stream = client.GetStream();
                 var reader = new StreamReader(stream, Encoding.ASCII);
@@ -52,6 +53,7 @@ public sealed class LeaderboardServer : IDisposable
                 stream.Write(head);
                 stream.Write(bytes);
             }
+            catch (IOException) { }
         }
     }
 
