@@ -98,7 +98,7 @@ public class SL_SpriteSheetNG : MonoBehaviour {
 
 	            iX = 0.0f;
 
-	            if (iY/_uvTieY == 1.0f) {
+	            if (iY/_uvTieY > 1.0f) {
 
 	                iY = 1.0f;
 	            }

@@ -179,6 +179,11 @@ public class LegacyTests : GameTest
         EngineHost.Wait(10f / 12f);
         Assert.Equal(0f, renderer.material.GetTextureOffset("_MainTex").x, 4);
         Assert.Equal(0.8f, renderer.material.GetTextureOffset("_MainTex").y, 4);
+        // The bottom row is tile 90; after tile 99 the cursor is back at the top row.
+        EngineHost.Wait(80f / 12f);
+        Assert.Equal(0f, renderer.material.GetTextureOffset("_MainTex").y, 4);
+        EngineHost.Wait(10f / 12f);
+        Assert.Equal(0.9f, renderer.material.GetTextureOffset("_MainTex").y, 4);
     }
 
     [Fact]
