@@ -21,12 +21,13 @@ public static class Scenes
         EngineHost.Scenes["fairy_escape"] = FairyEscape;
     }
 
-    /// <summary>Starts the game as the engine does: the shared settings object, then "1st".</summary>
-    public static void Launch(bool developerMenu)
+    /// <summary>Starts the game as the engine does: the shared settings object, then the first
+    /// scene, "1st" unless another is named ("menu" for the legacy build).</summary>
+    public static void Launch(bool developerMenu, string firstScene = "1st")
     {
         Register(developerMenu);
         Make("persistent_info").AddComponent<SL_persistent_stuff>();
-        UnityEngine.SceneManagement.SceneManager.LoadScene("1st");
+        UnityEngine.SceneManagement.SceneManager.LoadScene(firstScene);
         EngineHost.Step();
     }
 

@@ -122,12 +122,7 @@ namespace UnityEngine
             Time.timeSinceLevelLoad = (float)timeSinceLevelLoad;
             Input.mouseDown = tapped != null || click != null;
 
-            foreach (var b in Behaviours(o => o.activeInHierarchy))
-                if (b.enabled && !b.started && b.gameObject.activeInHierarchy)
-                {
-                    b.started = true;
-                    Call(b, "Start", new object[0]);
-                }
+            StartNewBehaviours();
             if (tapped != null && tapped.activeInHierarchy)
                 foreach (var b in Behaviours(o => o == tapped))
                 {
@@ -157,6 +152,18 @@ namespace UnityEngine
             tapped = null;
             click = null;
             Input.mouseDown = false;
+        }
+
+        /// <summary>Start for every active behaviour that has not had it: at the top of each frame,
+        /// and before the host delivers input, which in the engine never reaches a script before its Start.</summary>
+        public static void StartNewBehaviours()
+        {
+            foreach (var b in Behaviours(o => o.activeInHierarchy))
+                if (b.enabled && !b.started && b.gameObject.activeInHierarchy)
+                {
+                    b.started = true;
+                    Call(b, "Start", new object[0]);
+                }
         }
 
         internal static AsyncOperation LoadScene(string name, AsyncOperation operation)

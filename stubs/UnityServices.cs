@@ -267,6 +267,11 @@ namespace UnityEngine
     {
         public class Text : Behaviour { public string text; }
         public class Toggle : Behaviour { public bool isOn; }
-        public class Slider : Behaviour { public float value; }
+        // Keeps its value between its minimum and maximum, 0 and 1.
+        public class Slider : Behaviour
+        {
+            float current;
+            public float value { get => current; set => current = Math.Clamp(value, 0f, 1f); }
+        }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 1 to 4 and 18: launch settings, device recognition, the launch scene, pause.</summary>
+/// <summary>Jobs 1 to 4 and 18: launch settings, device recognition, the launch scene, pause (also typed into the start).</summary>
 public class LaunchTests : GameTest
 {
     [Fact]
@@ -183,5 +183,16 @@ public class LaunchTests : GameTest
         Obj("Main Camera").SendMessage("SL_refresh_android_because_pause");
         EngineHost.Step();
         Assert.Equal("1st", EngineHost.ActiveScene);
+    }
+
+    [Fact]
+    public void Job18_PauseTypedRightAfterTheLoadOfFirstReachesItsStartedScript()
+    {
+        var prefs = Path.GetTempFileName();
+        System.Console.SetIn(new StringReader("pause\nwait 0.2\n"));
+        Program.Main(new[] { "--prefs", prefs });
+        File.Delete(prefs);
+        Assert.False(Logged("Exception"));
+        Assert.Equal(2, EngineHost.Log.FindAll(line => line == "scene 1st loaded").Count);
     }
 }
