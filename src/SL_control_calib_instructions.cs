@@ -45,7 +45,7 @@ public class SL_control_calib_instructions : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts playback and the 32.5 s end timer together, so the timer also runs after a close.
+	/// Starts playback and the 32.5 s end timer together; a close cancels what of them is still pending.
 	/// </summary>
 	public void SL_start_calibration_video() {
 
@@ -116,6 +116,8 @@ public class SL_control_calib_instructions : MonoBehaviour {
 //CLOSE by button clicked
 public void SL_stop_calibration_video() {
 
+    StopCoroutine ("SL_start_calibration_video_coroutine");
+    StopCoroutine ("stop_calibration_video_when_completed");
     StartCoroutine ("stop_calibration_video_when_user_click_on_close");
 
 }

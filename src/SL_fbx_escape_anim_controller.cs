@@ -28,6 +28,7 @@ public class SL_fbx_escape_anim_controller : MonoBehaviour {
 
 	void STOP_FAIRY () {
 		
+		StopCoroutine ("delayed_fbx_start");
 		CameraDevice.Instance.SetFlashTorchMode(false);
 		GetComponent<Animation>().Stop("FLY");
 		GetComponent<Animation>().Rewind("FLY");
@@ -37,7 +38,7 @@ public class SL_fbx_escape_anim_controller : MonoBehaviour {
 		}
 
 	/// <summary>
-	/// STOP_FAIRY does not stop this coroutine, so a pending start still runs after a stop.
+	/// STOP_FAIRY stops this coroutine, so a pending start does not run after a stop.
 	/// </summary>
 	IEnumerator delayed_fbx_start () {
 		yield return new WaitForSeconds(SL_delay_escape_time);

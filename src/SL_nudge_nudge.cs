@@ -52,8 +52,7 @@ public class SL_nudge_nudge : MonoBehaviour {
 		SL_countdown_plane.SetActive(false);
 	}
 	/// <summary>
-	/// Back button returns after 30 seconds; only the normal countdown object is turned off
-	/// afterwards.
+	/// Back button returns after 30 seconds; both countdown objects are turned off afterwards.
 	/// </summary>
 	IEnumerator activate_back_button_slower () {
 		SL_countdown_VideoManager_slower.SetActive(true);
@@ -61,6 +60,7 @@ public class SL_nudge_nudge : MonoBehaviour {
 		yield return new WaitForSeconds(29); 
 		SL_BackButton.SetActive(true);
 		SL_countdown_VideoManager.SetActive(false);
+		SL_countdown_VideoManager_slower.SetActive(false);
 		SL_countdown_plane.SetActive(false);
 	}
 }

@@ -147,6 +147,7 @@ public void SL_RK_Started() {
 public void SL_RK_Stopped() {
 	Debug.Log("STOP RECORDING HAS BEEN PRESSED!!!");
 	Debug.Log("STOP KNAP ER TRYKKET!!!");
+	StopCoroutine("DelayedStart");
 	this.BroadcastMessage ("PARENT_A");
 	// Turns the torch off, since DelayedStart may have turned it on.
 	Vuforia.CameraDevice.Instance.SetFlashTorchMode(false);

@@ -59,8 +59,9 @@ public class SL_return_to_app :  MonoBehaviour
 	void OnApplicationPause(bool pauseStatus) {
 	SL_paused = pauseStatus;
 	// Runs on both pause and resume, so "1st" is loaded after 0.15 s either way, alongside the
-	// reload in Update.
-	StartCoroutine("SL_RETURN");
+	// reload in Update and under its SL_RPK_and_EP guard; not before Start has found reference.
+	if (reference != null && !reference.SL_RPK_and_EP)
+		StartCoroutine("SL_RETURN");
 	}
 	
 	

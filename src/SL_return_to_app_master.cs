@@ -72,8 +72,10 @@ public class SL_return_to_app_master :  MonoBehaviour
 	void OnApplicationPause(bool pauseStatus) {
 		SL_paused = pauseStatus;
 		
-		// Fires on every pause change, in addition to the guarded call in Update.
-		StartCoroutine("SL_RETURN");
+		// Fires on every pause change, in addition to the guarded call in Update, but not while an
+		// animation is playing, nor before Start has found reference.
+		if (reference != null && !reference.SL_currently_playing)
+			StartCoroutine("SL_RETURN");
 
 	}
 	

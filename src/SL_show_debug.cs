@@ -60,7 +60,7 @@ public class SL_show_debug : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        // Runs even while the panel is hidden and rebuilds the text every frame.
+        // Rebuilds the text every frame, and shows it while the panel is open.
         SL_debug_string =
             "prerecording_done " + reference.SL_RPK_prerecording_done +
             "\ncurrently_saving " + reference.SL_currently_saving +
@@ -72,6 +72,7 @@ public class SL_show_debug : MonoBehaviour {
             "\nSL_DEVICE " + reference.SL_DEVICE +
             "\nSL_suggested_speed_multiplier " + reference.SL_suggested_speed_multiplier;
 
-        Debug_UI_Panel.GetComponentInChildren<Text>().text = SL_debug_string;
+        if (Debug_UI_Panel.activeInHierarchy)
+            Debug_UI_Panel.GetComponentInChildren<Text>().text = SL_debug_string;
     }
 }

@@ -30,17 +30,27 @@ public class CalibrationTests : GameTest
         Assert.False(Active("FOV_close_button"));
     }
 
-    [Fact]
-    public void Job12_CloseEndsTheCalibrationVideoAtOnce()
+    [Theory]
+    [InlineData(1f)]
+    [InlineData(0.1f)]
+    public void Job12_CloseEndsTheCalibrationVideoAtOnce(float closeAt)
     {
         LaunchToMaster();
         Camera("SL_USER_DECIDED_TO_ADJUST_FOV");
-        EngineHost.Wait(1f);
+        EngineHost.Wait(closeAt);
         Camera("SL_stop_calibration_video");
         EngineHost.Wait(0.1f);
         Assert.False(Get<MediaPlayerCtrl>("calibration_video_plane").playing);
         Assert.True(Active("FOV_main_buttons"));
         Assert.False(Active("FOV_close_button"));
+
+        // What the closed start still had pending (the plane at 0.25 s, the end at 32.5 s) stays undone.
+        EngineHost.Wait(1f);
+        Assert.False(Active("calibration_video_plane"));
+        Camera("SL_USER_DECIDED_TO_ADJUST_FOV");
+        EngineHost.Wait(33.5f - closeAt - 1.1f);
+        Assert.True(Get<MediaPlayerCtrl>("calibration_video_plane").playing);
+        Assert.True(Active("FOV_close_button"));
     }
 
     [Fact]

@@ -168,6 +168,15 @@ public class LaunchTests : GameTest
         Assert.Equal(0, Info.SL_number_of_recordings);
         Assert.False(Info.Password_has_been_entered);
         AssertLoadsAfter(0.15f, "1st");
+
+        // With SL_RPK_and_EP set, neither the pause nor the resume reloads "1st".
+        int loads = EngineHost.Log.FindAll(line => line == "scene 1st loaded").Count;
+        Info.SL_RPK_and_EP = true;
+        EngineHost.Pause(true);
+        EngineHost.Wait(0.3f);
+        EngineHost.Pause(false);
+        EngineHost.Wait(0.3f);
+        Assert.Equal(loads, EngineHost.Log.FindAll(line => line == "scene 1st loaded").Count);
     }
 
     [Fact]

@@ -100,6 +100,7 @@ public class LegacyTests : GameTest
         debug.Debug_UI_Panel = panel;
         EngineHost.Step();
         Assert.False(panel.activeSelf);
+        Assert.False(Logged("Exception"));
         debug.SendMessage("SL_update_and_show_debug_text");
         Assert.True(panel.activeSelf);
         Assert.Contains("SL_RPK_prerecording_done False", text.text);

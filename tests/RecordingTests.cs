@@ -87,6 +87,31 @@ public class RecordingTests : GameTest
         Assert.True(Get<Animation>("escape").IsPlaying("FLY"));
     }
 
+    [Fact]
+    public void Job6_StopCancelsWhatTheStartStillHadWaiting()
+    {
+        LaunchToMaster(beforeMaster: () => Info.SL_delay_escape_time = 1f);
+        Info.SL_flash = true;
+        Get<Toggle>("escapeToggle").isOn = true;
+        Obj("Main Camera").SendMessage("SL_check_what_toggle_was_pressed");
+
+        // Stopped within the 2 s before the video and the fairy start: neither starts.
+        Obj("Main Camera").SendMessage("SL_RK_Started");
+        EngineHost.Wait(1f);
+        Obj("Main Camera").SendMessage("SL_RK_Stopped");
+        EngineHost.Wait(1.5f);
+        Assert.False(Get<MediaPlayerCtrl>("escape_video_Plane").playing);
+        Assert.False(Torch);
+        Assert.False(Get<Animation>("escape").IsPlaying("FLY"));
+
+        // Stopped within the escape's own delay: it does not fly later.
+        StartClip();
+        Obj("Main Camera").SendMessage("SL_RK_Stopped");
+        EngineHost.Wait(1.5f);
+        Assert.False(Torch);
+        Assert.True(Get<Animation>("escape").IsPlaying("IDLE"));
+    }
+
     [Theory]
     [InlineData(false, 15f)]
     [InlineData(true, 13f)]
